@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SpawnTraffic : MonoBehaviour
+{
+	public static int NoOfVehiclesOnRoadenemy;
+}
