@@ -248,9 +248,10 @@ namespace UnityEngine
 			return keys.Contains(key);
 		}
 
+		// A key is pressed for one frame here, so it is also let go in that frame.
 		public static bool GetKeyUp(KeyCode key)
 		{
-			return keys.Contains(key);
+			return GetKey(key);
 		}
 	}
 
