@@ -49,11 +49,7 @@ public static class Program
 		}
 		else
 		{
-			object value = words.Length > 1 ? int.Parse(words[1]) : null;
-			foreach(GameObject o in GameObject.live.ToList())
-			{
-				o.SendMessage(words[0], value);
-			}
+			Send(words[0], words.Length > 1 ? int.Parse(words[1]) : null);
 			Frame();
 		}
 		return Screen();
@@ -65,13 +61,7 @@ public static class Program
 		{
 			Application.loading.progress += 0.25f;
 		}
-		foreach(GameObject o in GameObject.live.ToList())
-		{
-			if(o.activeSelf)
-			{
-				o.SendMessage("Update");
-			}
-		}
+		Send("Update");
 		Time.time += 0.25f;
 		foreach(var call in MonoBehaviour.invokes.FindAll(call => call.time <= Time.time))
 		{
@@ -133,9 +123,18 @@ public static class Program
 				Add<Text>("Text_Msg");
 				break;
 		}
+		Send("Start");
+	}
+
+	// Sends to the scene's shown objects, as the engine reaches only those.
+	static void Send(string methodName, object value = null)
+	{
 		foreach(GameObject o in GameObject.live.ToList())
 		{
-			o.SendMessage("Start");
+			if(o.activeSelf)
+			{
+				o.SendMessage(methodName, value);
+			}
 		}
 	}
 
