@@ -7,7 +7,7 @@ public class adsssScript : MonoBehaviour
     /// Static, so it survives scene reloads: the interstitial shows once per app run, not once per
     /// scene.
     /// </summary>
-    static bool flag = true;
+    static bool showInterstitial = true;
     void Start()
     {
         AdsManager settings = AdsManager.SharedObject();
@@ -32,27 +32,28 @@ public class adsssScript : MonoBehaviour
 
         settings.Initialize();
 
-        // Invoke finds methods by name string, so renaming abc or abc1 silently stops these calls.
-        Invoke("abc", 5);
-        Invoke("abc1", 2);
+        // Invoke finds methods by name string, so renaming ShowAds or ShowBackgrounds silently
+        // stops these calls.
+        Invoke("ShowAds", 5);
+        Invoke("ShowBackgrounds", 2);
     }
     private void Update()
     {
 
     }
-    void abc1()
+    void ShowBackgrounds()
     {
         print("dszfdsa");
         // BGs needs at least two elements, or this throws.
         BGs[0].SetActive(true);
         BGs[1].SetActive(true);
     }
-    void abc()
+    void ShowAds()
     {
         AdsManager.SharedObject().ShowBanner();
-        if (flag)
+        if (showInterstitial)
         {
-            flag = false;
+            showInterstitial = false;
             AdsManager.SharedObject().ShowAdmobInterstitial();
         }
 
