@@ -75,13 +75,13 @@ public class EnemyCarHealth : MonoBehaviour
 		{
 			SpawnTraffic.NoOfVehiclesOnRoadenemy--;
 		}
-		abc();
+		RecordKill();
 	}
 
 	/// <summary>
 	/// The keys written here are what the level menus read to hide their lock buttons.
 	/// </summary>
-	void abc()
+	void RecordKill()
 	{
 		if(ECDGlobalVariables.TimeTrialMoodLevel1)
 		{
